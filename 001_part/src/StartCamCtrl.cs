@@ -1,0 +1,57 @@
+using UnityEngine;
+
+/// <summary>
+/// Intro camera that hands control to gameCam when it gets near endPos or on any key press.
+/// </summary>
+public class StartCamCtrl : MonoBehaviour {
+
+    public Transform startPos;
+    public Transform endPos;
+
+    public Camera gameCam;
+
+    bool stopped;
+	// Use this for initialization
+	void Start () {
+        stopped = false;
+        transform.position = startPos.position;
+        Invoke("StartInterpolation",2);
+	
+	}
+
+
+    void Awake() {
+    }
+
+    void StartInterpolation() {
+
+    }
+
+	// Update is called once per frame
+	void Update () {
+
+        // The 2-unit threshold snaps the camera to endPos; stopped makes sure the hand-over is
+        // scheduled only once.
+        if (Vector3.Distance(transform.position, endPos.position) <= 2f && !stopped)
+        {
+            transform.position = endPos.position;
+            Invoke("DestroyStartCam", 2f);
+            stopped = true;
+        }
+        else if (Input.anyKeyDown) {
+            DestroyStartCam();
+        }
+	
+	}
+
+    /// <summary>
+    /// Sets CanControlScript.started and removes this intro object, so it runs once per scene.
+    /// </summary>
+    void DestroyStartCam() {
+        GetComponentInChildren<Camera>().enabled = false;
+        gameCam.enabled = true;
+
+        CanControlScript.started = true;
+        Destroy(this.gameObject);
+    }
+}
