@@ -1,36 +1,26 @@
-using System;
-using System.IO;
 using UnityEngine;
 using Xunit;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
-public class SplashTests
+public class SplashTests : Play
 {
     [Fact]
-    public void TapLoadsTheMenuFiftyFramesLater()
+    public void TapPlaysTheClickAndLoadsTheMenuOneSecondLater()
     {
-        StringWriter output = new StringWriter();
-        Console.SetOut(output);
-        Engine.sceneBuilder = level =>
-        {
-            GameObject splash = new GameObject("Splash");
-            splash.AddComponent(typeof(AudioSource));
-            TapToContinue tap = (TapToContinue)splash.AddComponent(typeof(TapToContinue));
-            tap.skin = new GUISkin();
-            tap.click = new AudioClip { name = "click" };
-            tap.tapBG = tap.loadingTex = new Texture2D();
-            tap.Title = tap.Tap = new Texture2D();
-        };
-        Engine.Load(0);
-        Input.mouseHeld = true;
-        Engine.Frame();
-        Input.mouseHeld = false;
-        for (int i = 0; i < 49; i++)
-            Engine.Frame();
+        Start(0);
+        Do("click 640 360", "frames 48");
+        Assert.Contains("Splash plays click", Output());
         Assert.Equal(0, Application.loadedLevel);
-        Engine.Frame();
+        Do("frames 1");
         Assert.Equal(1, Application.loadedLevel);
-        Assert.Contains("Splash plays click", output.ToString());
+    }
+
+    [Fact]
+    public void SoundOffStartsMuted()
+    {
+        Start(1);
+        PlayerPrefs.SetString("Sound", "FALSE");
+        Engine.Load(0);
+        Do("frames 1");
+        Assert.Equal(0, AudioListener.volume);
     }
 }
