@@ -770,6 +770,8 @@ public class CanControlScript : MonoBehaviour
 		if (PlayerPrefs.GetString ("LevelComplete") == "True") {
 			if (LevelClearBool) {
 					PlayerPrefs.SetInt ("LevelClear", 1);
+					// Unlocks the next level in the level select; scene 2 is level 1.
+					PlayerPrefs.SetString ("Level" + (Application.loadedLevel - 1) + "Cleared", "True");
 					LevelClearBool = false;
 				}
 			
@@ -853,6 +855,7 @@ public class CanControlScript : MonoBehaviour
 	}
 
 	void completeLevel(){
+		PlayerPrefs.SetString("LevelComplete","True");
 	}
 	
 	/// <summary>

@@ -10,7 +10,7 @@ public class StartCamCtrl : MonoBehaviour {
 
     public Camera gameCam;
 
-    bool stopped;
+    bool stopped, moving;
 	// Use this for initialization
 	void Start () {
         stopped = false;
@@ -24,11 +24,15 @@ public class StartCamCtrl : MonoBehaviour {
     }
 
     void StartInterpolation() {
-
+        moving = true;
     }
 
 	// Update is called once per frame
 	void Update () {
+
+        // Each frame covers a share of the distance left, so the camera eases in toward endPos.
+        if (moving)
+            transform.position = Vector3.MoveTowards(transform.position, endPos.position, Vector3.Distance(transform.position, endPos.position) * 2f * Time.deltaTime);
 
         // The 2-unit threshold snaps the camera to endPos; stopped makes sure the hand-over is
         // scheduled only once.

@@ -106,9 +106,8 @@ public class typing_script : MonoBehaviour
             // one frame.
             if (sound)
             {
-                // Sound plays only when the stored value is exactly "True"; a missing key or any
-                // other value keeps it silent.
-                if (PlayerPrefs.GetString("SoundOn") == "True") audio.PlayOneShot(sound);
+                // The game's sound setting: any value but "FALSE", a missing key too, is on.
+                if (PlayerPrefs.GetString("Sound") != "FALSE") audio.PlayOneShot(sound);
                 yield return new WaitForSeconds(letterpause);
             }
         }

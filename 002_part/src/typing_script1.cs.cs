@@ -71,8 +71,8 @@ public class typing_script1 : MonoBehaviour
             // With no clip assigned there is no wait, so everything appears in the same frame.
             if (sound)
             {
-                // The sound needs SoundOn to be exactly "True".
-                if (PlayerPrefs.GetString("SoundOn") == "True") audio.PlayOneShot(sound);
+                // The sound follows the game's "Sound" setting, as in typing_script.
+                if (PlayerPrefs.GetString("Sound") != "FALSE") audio.PlayOneShot(sound);
                 yield return new WaitForSeconds(letterpause);
             }
             j++;

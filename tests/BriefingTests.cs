@@ -1,0 +1,50 @@
+using UnityEngine;
+using Xunit;
+
+public class BriefingTests : Play
+{
+    [Fact]
+    public void EachBriefingIsTypedALetterATenthOfASecond()
+    {
+        Start(2);
+        Do("frames 51");
+        Assert.Equal("Take the \"C", Get<GUIText>("AutoTyping").text);
+        Assert.Equal("Gunshots ha", Get<GUIText>("AutoTyping1").text);
+    }
+
+    [Fact]
+    public void EachLetterPlaysTheClipUnlessSoundIsOff()
+    {
+        Start(2);
+        Do("frames 11");
+        Assert.Equal(4, Output().Split("AutoTyping plays sound").Length);
+        PlayerPrefs.SetString("Sound", "FALSE");
+        Engine.Load(2);
+        Do("frames 11");
+        Assert.DoesNotContain("plays sound", Output());
+    }
+}
+
+public class IntroCameraTests : Play
+{
+    [Fact]
+    public void AKeyHandsOverToTheGameCameraAtOnce()
+    {
+        Start(2);
+        Do("frames 1", "key Escape");
+        Assert.True(Get<Camera>("MainCamera").enabled);
+        Assert.True(CanControlScript.started);
+        Assert.DoesNotContain(Engine.objects, o => o.name == "IntroCamera");
+    }
+
+    [Fact]
+    public void LeftAloneItReachesEndPosThenHandsOver()
+    {
+        Start(2);
+        Do("frames 250");
+        Assert.Equal(new Vector3(0, 5, -10), Get<Transform>("IntroCamera").position);
+        Assert.False(Get<Camera>("MainCamera").enabled);
+        Do("frames 50");
+        Assert.True(Get<Camera>("MainCamera").enabled);
+    }
+}
