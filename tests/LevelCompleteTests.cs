@@ -9,9 +9,7 @@ public class LevelCompleteTests : Play
         Drive(2);
         Get<CanControlScript>("ArmyJeep").level_complete();
         Do("frames 349");
-        Assert.DoesNotContain("LevelClearText", Gui());
-        Do("frames 1");
-        Assert.Contains("texture LevelClearText", Gui());
+        DrawnAfter("frames 1", "texture LevelClearText");
         Do("click 600 270");
         Assert.Equal(3, Application.loadedLevel);
     }

@@ -13,16 +13,22 @@ public abstract class Play
 {
     readonly StringWriter output = new StringWriter();
 
+    /// <summary>
+    /// An empty frame first lets go of what the last run held.
+    /// </summary>
     protected void Start(int scene)
     {
         Console.SetOut(output);
+        Engine.sceneBuilder = level => { };
+        Engine.Load(0);
+        Input.mouseHeld = false;
+        Engine.Frame();
         PlayerPrefs.values.Clear();
         CanControlScript.GameOver = false;
         CanControlScript.LevelCompleted = false;
         FireScript.paused = false;
         Time.timeScale = 1;
         AudioListener.volume = 1;
-        Input.mouseHeld = false;
         Engine.quit = false;
         Engine.sceneBuilder = Scenes.Build;
         Engine.Load(scene);
@@ -51,6 +57,16 @@ public abstract class Play
         string written = output.ToString();
         output.GetStringBuilder().Clear();
         return written;
+    }
+
+    /// <summary>
+    /// Not drawn yet, then drawn once the given frames have run.
+    /// </summary>
+    protected static void DrawnAfter(string frames, string drawn)
+    {
+        Assert.DoesNotContain(drawn, Gui());
+        Do(frames);
+        Assert.Contains(drawn, Gui());
     }
 
     protected static string Gui()

@@ -15,6 +15,14 @@ public class SplashTests : Play
     }
 
     [Fact]
+    public void RepeatedTapsLoadTheMenuOnce()
+    {
+        Start(0);
+        Do("click 640 360", "click 640 360", "frames 60");
+        Assert.Equal(2, Output().Split("Splash plays click").Length);
+    }
+
+    [Fact]
     public void SoundOffStartsMuted()
     {
         Start(1);
