@@ -19,7 +19,7 @@ namespace UnityEngine
     /// </summary>
     public static class Engine
     {
-        public const double FrameTime = 0.02;
+        internal const double FrameTime = 0.02;
 
         /// <summary>
         /// Builds scene n's objects and sets their fields, as a scene file holds them.
@@ -48,7 +48,7 @@ namespace UnityEngine
             public double due;
         }
 
-        public static void Log(string line)
+        internal static void Log(string line)
         {
             Console.WriteLine(line);
         }
@@ -112,7 +112,7 @@ namespace UnityEngine
             }
             foreach (KeyValuePair<Object, double> d in destroys.ToArray())
             {
-                if (d.Value <= time + 1e-6)
+                if (IsDue(d.Value))
                 {
                     destroys.Remove(d);
                     Kill(d.Key);
@@ -132,6 +132,14 @@ namespace UnityEngine
             return objects.ToArray().SelectMany(o => o.GetComponents(typeof(MonoBehaviour))).Cast<MonoBehaviour>().ToList();
         }
 
+        /// <summary>
+        /// Game time is summed in steps, so a time reached is due within a hair.
+        /// </summary>
+        static bool IsDue(double due)
+        {
+            return due <= time + 1e-6;
+        }
+
         static bool Live(MonoBehaviour b)
         {
             return b && b.enabled && b.gameObject.activeInHierarchy;
@@ -143,7 +151,7 @@ namespace UnityEngine
         /// </summary>
         static List<Pending> Due(List<Pending> pending)
         {
-            List<Pending> due = pending.FindAll(p => p.due <= time + 1e-6 && Live(p.owner));
+            List<Pending> due = pending.FindAll(p => IsDue(p.due) && Live(p.owner));
             pending.RemoveAll(p => due.Contains(p) || !p.owner);
             return due;
         }
