@@ -62,7 +62,7 @@ public static class Program
                 Find(words[1]).transform.position = new Vector3(Number(words[2]), Number(words[3]), Number(words[4]));
                 break;
             case "rpm":
-                foreach (string wheel in new[] { "FL", "FR", "RL", "RR" })
+                foreach (string wheel in Scenes.wheels)
                     ((WheelCollider)Find(wheel).GetComponent(typeof(WheelCollider))).rpm = Number(words[1]);
                 break;
             case "trigger":

@@ -15,6 +15,11 @@ public static class Scenes
     static readonly string[] buttonNames = { "Acc", "Brake", "Reverse", "Pause" };
     static readonly Rect[] buttonRects = { new Rect(1140, 500, 120, 180), new Rect(1000, 560, 120, 120), new Rect(860, 560, 120, 120), new Rect(1180, 20, 80, 80) };
 
+    /// <summary>
+    /// The jeep's wheel colliders, by object name.
+    /// </summary>
+    public static readonly string[] wheels = { "FL", "FR", "RL", "RR" };
+
     static readonly string[] places = { "ArmyJeep", "HitPoint3", "HitPoint4", "HitPoint5", "HitPoint6", "point1", "point2", "point3", "point4", "BusEndPoint" };
     static readonly Vector3[] placeValues = { new Vector3(0, 0, 0), new Vector3(100, 0, 0), new Vector3(-100, 0, 0), new Vector3(0, 0, 100), new Vector3(0, 0, -100), new Vector3(1000, 0, 0), new Vector3(-1000, 0, 0), new Vector3(0, 0, 1000), new Vector3(0, 0, -1000), new Vector3(0, 0, 50) };
 
@@ -57,7 +62,7 @@ public static class Scenes
             Rect r = buttonRects[i];
             button.GetComponent<GUITexture>().screenRect = new Rect(r.x, Screen.height - r.y - r.height, r.width, r.height);
         }
-        foreach (string wheel in new[] { "FL", "FR", "RL", "RR" })
+        foreach (string wheel in wheels)
             ((WheelCollider)Add(wheel, typeof(WheelCollider)).GetComponent(typeof(WheelCollider))).radius = 0.4f;
 
         GameObject mainCamera = Add("MainCamera", typeof(Camera));
