@@ -52,6 +52,7 @@ public static class Scenes
         Add("ArmyJeepGameObject").transform.parent = jeep.transform;
         CanControlScript controls = jeep.GetComponent<CanControlScript>();
         controls.Player_Jeeb = jeep;
+        controls.ReverseTopSpeed = -20;
         jeep.GetComponent<ArmyPickingScript4>().CanControls = controls;
 
         GameObject buttons = Add("Buttons");
@@ -84,6 +85,8 @@ public static class Scenes
         string[] glowTags = { "Majic", "Majic1", "Majic2" };
         for (int i = 0; i < glowTags.Length; i++)
             Add("GlowPoint" + (i + 1), typeof(Collider)).tag = glowTags[i];
+        foreach (string ground in new[] { "Terrain", "Road" })
+            Add(ground).tag = ground;
         for (int i = 0; i < places.Length; i++)
             Named(places[i]).transform.position = placeValues[i];
 

@@ -14,9 +14,9 @@ public class DrivingTests : Play
         Assert.Equal(10, wheel.brakeTorque);
         Do("press 1060 620");
         Assert.Equal(100, wheel.brakeTorque);
-        Do("release", "rpm 500", "press 920 620");
+        Do("release", "press 920 620");
         Assert.Equal(-10, wheel.motorTorque, 3);
-        Do("release");
+        Do("release", "rpm 500", "frames 1");
         Assert.Contains("label \"72\"", Gui());
         Do("press 185 420", "drag 330 556", "frames 1");
         Assert.InRange(wheel.steerAngle, 4, 5);
@@ -25,11 +25,13 @@ public class DrivingTests : Play
     }
 
     [Fact]
-    public void TheAcceleratorGivesNoTorqueAboveTopSpeed()
+    public void ThePedalsGiveNoTorquePastTheTopSpeedEitherWay()
     {
         Drive(2);
         Do("rpm 700", "press 1200 590");
         Assert.Equal(0, Get<WheelCollider>("FL").motorTorque);
+        Do("release", "rpm -300", "press 920 620");
+        Assert.Equal(0, Get<WheelCollider>("FR").motorTorque);
     }
 
     [Fact]
@@ -44,11 +46,8 @@ public class DrivingTests : Play
     public void ACrashTakesHealthByLevelAndGroundRoadAndBulletsTakeNone()
     {
         Drive(2);
-        foreach (string tag in new[] { "Terrain", "Road", "Bullet1" })
-        {
-            new GameObject(tag).tag = tag;
-            Do("collide " + tag);
-        }
+        new GameObject("Bullet1").tag = "Bullet1";
+        Do("collide Terrain", "collide Road", "collide Bullet1");
         Assert.Equal(100, PlayerPrefs.GetInt("PlayerHealth"));
         Do("collide House1");
         Assert.Equal(75, PlayerPrefs.GetInt("PlayerHealth"));
