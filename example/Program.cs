@@ -63,7 +63,7 @@ public static class Program
                 break;
             case "rpm":
                 foreach (string wheel in Scenes.wheels)
-                    ((WheelCollider)Find(wheel).GetComponent(typeof(WheelCollider))).rpm = Number(words[1]);
+                    Find(wheel).GetComponent<WheelCollider>().rpm = Number(words[1]);
                 break;
             case "trigger":
                 for (int i = 0; i < int.Parse(words[2]); i++)

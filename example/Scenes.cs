@@ -64,7 +64,7 @@ public static class Scenes
             button.GetComponent<GUITexture>().screenRect = new Rect(r.x, Screen.height - r.y - r.height, r.width, r.height);
         }
         foreach (string wheel in wheels)
-            ((WheelCollider)Add(wheel, typeof(WheelCollider)).GetComponent(typeof(WheelCollider))).radius = 0.4f;
+            Add(wheel, typeof(WheelCollider)).GetComponent<WheelCollider>().radius = 0.4f;
 
         GameObject mainCamera = Add("MainCamera", typeof(Camera));
         mainCamera.tag = "MainCamera";

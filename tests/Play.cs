@@ -76,6 +76,6 @@ public abstract class Play
 
     protected static T Get<T>(string name) where T : Component
     {
-        return (T)Engine.objects.Find(o => o.name == name).GetComponent(typeof(T));
+        return Engine.objects.Find(o => o.name == name).GetComponent<T>();
     }
 }
