@@ -48,7 +48,7 @@ public class MissionTests : Play
     public void TheCountdownRunningOutEndsTheGame()
     {
         Drive(2);
-        Do("frames 5850");
+        Do("frames 11750");
         Assert.False(CanControlScript.GameOver);
         Do("frames 100");
         Assert.True(CanControlScript.GameOver);

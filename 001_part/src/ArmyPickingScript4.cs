@@ -103,6 +103,11 @@ public class ArmyPickingScript4 : MonoBehaviour {
 	bool ExplosionBool5;
 	bool ExplosionBool6;
 
+	bool BombSoundBool3;
+	bool BombSoundBool4;
+	bool BombSoundBool5;
+	bool BombSoundBool6;
+
 	bool EnableMine3;	
 	bool EnableMine4;	
 	bool EnableMine5;	
@@ -155,7 +160,7 @@ public class ArmyPickingScript4 : MonoBehaviour {
 		MainCamera.SetActive(false);
 		AnimationCamera.SetActive(true);
 
-		AudioListener.volume = 1f;
+		AudioListener.volume = PlayerPrefs.GetString("Sound")=="FALSE" ? 0f : 1f;
 
 		Glow1.SetActive(true);
 		Glow2.SetActive(true);
@@ -273,9 +278,8 @@ public class ArmyPickingScript4 : MonoBehaviour {
 	void Update () 
 	{
 		
-		// The timer is decremented here and again further down in Update, so it loses two times
-		// deltaTime per frame. 240 units therefore last about 120 real seconds. min and sec are
-		// taken from the value after the first subtraction only.
+		// The timer loses deltaTime once per frame, so 240 units last 240 seconds. min and sec are
+		// taken from the value after the subtraction.
 		if(PlayerPrefs.GetString("EngineSound")=="True")
 		{
 			MainTimer = MainTimer - Time.deltaTime;			
@@ -411,12 +415,13 @@ public class ArmyPickingScript4 : MonoBehaviour {
 				PlayerPrefs.SetString("EnableBomb","False");		
 			}
 			
-			// The sound check uses a wider 10 unit radius and plays a new one-shot every frame the
-			// jeep stays inside it.
-			if(Vector3.Distance(ArmyJeep.transform.position,HitPoint3.transform.position)<=10)
+			// The sound check uses a wider 10 unit radius and plays a one-shot each time the jeep
+			// comes inside it; BombSoundBool3 holds whether it was inside on the frame before.
+			if(Vector3.Distance(ArmyJeep.transform.position,HitPoint3.transform.position)<=10 && !BombSoundBool3)
 			{
 				audio.PlayOneShot(BombExplosionSound,2f);
 			}
+			BombSoundBool3 = Vector3.Distance(ArmyJeep.transform.position,HitPoint3.transform.position)<=10;
 			
 			// With the >= and <= tests, exactly 70 units ends up true because the second test runs
 			// last. Within 70 units the "Avoid Land Mines" label is shown.
@@ -433,9 +438,9 @@ public class ArmyPickingScript4 : MonoBehaviour {
 		
 		
 		
-		// Runs every frame for 0.5 seconds. Each frame it spawns a mine effect and a destruction
-		// prefab, subtracts 100 from "PlayerHealth" and vibrates, so the total damage depends on
-		// the frame rate.
+		// Runs once when the mine goes off: it spawns a mine effect and a destruction prefab,
+		// subtracts 100 from "PlayerHealth" and vibrates, then clears ExplosionBool3 so the hit
+		// counts once.
 		if(ExplosionBool3)
 		{
 			ExplosionClone = (GameObject)Instantiate(Mine2,HitPoint3.transform.position,Quaternion.identity);
@@ -446,6 +451,7 @@ public class ArmyPickingScript4 : MonoBehaviour {
 			PlayerPrefs.SetInt("PlayerHealth",(PlayerPrefs.GetInt("PlayerHealth") - 100));
 			Handheld.Vibrate();
 			Invoke("DisableExplosionBool3",0.5f);			
+			ExplosionBool3 = false;
 		}
 		
 		
@@ -468,10 +474,11 @@ public class ArmyPickingScript4 : MonoBehaviour {
 				PlayerPrefs.SetString("EnableBomb","False");		
 			}
 			
-			if(Vector3.Distance(ArmyJeep.transform.position,HitPoint4.transform.position)<=10)
+			if(Vector3.Distance(ArmyJeep.transform.position,HitPoint4.transform.position)<=10 && !BombSoundBool4)
 			{
 				audio.PlayOneShot(BombExplosionSound,2f);
 			}
+			BombSoundBool4 = Vector3.Distance(ArmyJeep.transform.position,HitPoint4.transform.position)<=10;
 			
 			
 			if(Vector3.Distance(ArmyJeep.transform.position,HitPoint4.transform.position)>=70)
@@ -496,6 +503,7 @@ public class ArmyPickingScript4 : MonoBehaviour {
 			PlayerPrefs.SetInt("PlayerHealth",(PlayerPrefs.GetInt("PlayerHealth") - 100));
 			Handheld.Vibrate();
 			Invoke("DisableExplosionBool4",0.5f);			
+			ExplosionBool4 = false;
 		}
 		
 		
@@ -519,10 +527,11 @@ public class ArmyPickingScript4 : MonoBehaviour {
 				PlayerPrefs.SetString("EnableBomb","False");		
 			}
 			
-			if(Vector3.Distance(ArmyJeep.transform.position,HitPoint5.transform.position)<=10)
+			if(Vector3.Distance(ArmyJeep.transform.position,HitPoint5.transform.position)<=10 && !BombSoundBool5)
 			{
 				audio.PlayOneShot(BombExplosionSound,2f);
 			}
+			BombSoundBool5 = Vector3.Distance(ArmyJeep.transform.position,HitPoint5.transform.position)<=10;
 			
 			
 			if(Vector3.Distance(ArmyJeep.transform.position,HitPoint5.transform.position)>=70)
@@ -547,6 +556,7 @@ public class ArmyPickingScript4 : MonoBehaviour {
 			PlayerPrefs.SetInt("PlayerHealth",(PlayerPrefs.GetInt("PlayerHealth") - 100));
 			Handheld.Vibrate();
 			Invoke("DisableExplosionBool5",0.5f);			
+			ExplosionBool5 = false;
 		}
 		
 		
@@ -570,10 +580,11 @@ public class ArmyPickingScript4 : MonoBehaviour {
 				PlayerPrefs.SetString("EnableBomb","False");		
 			}
 			
-			if(Vector3.Distance(ArmyJeep.transform.position,HitPoint6.transform.position)<=10)
+			if(Vector3.Distance(ArmyJeep.transform.position,HitPoint6.transform.position)<=10 && !BombSoundBool6)
 			{
 				audio.PlayOneShot(BombExplosionSound,2f);
 			}
+			BombSoundBool6 = Vector3.Distance(ArmyJeep.transform.position,HitPoint6.transform.position)<=10;
 			
 			if(Vector3.Distance(ArmyJeep.transform.position,HitPoint6.transform.position)>=70)
 			{
@@ -597,6 +608,7 @@ public class ArmyPickingScript4 : MonoBehaviour {
 			PlayerPrefs.SetInt("PlayerHealth",(PlayerPrefs.GetInt("PlayerHealth") - 100));
 			Handheld.Vibrate();
 			Invoke("DisableExplosionBool6",0.5f);			
+			ExplosionBool6 = false;
 		}
 		
 		
@@ -608,10 +620,6 @@ public class ArmyPickingScript4 : MonoBehaviour {
 		
 		
 		
-		if(PlayerPrefs.GetString("EngineSound")=="True")
-		{
-			MainTimer = MainTimer - Time.deltaTime;			
-		}		
 		
 		
 		
@@ -846,9 +854,8 @@ public class ArmyPickingScript4 : MonoBehaviour {
 		if(other.gameObject.tag=="Majic")
 		{
 			PlayerPrefs.SetString("CompleteObjectives","False");
-			// PlayOneShot runs on every stay callback, so the pickup sound repeats for as long as
-			// the jeep stays inside.
-			audio.PlayOneShot(GlowPickSound,1f);
+			// The pickup sound plays on the first stay callback only, while time is still 0.
+			if(time==0) audio.PlayOneShot(GlowPickSound,1f);
 			PlayerPrefs.SetInt("Counter",1);
 			PlayerPrefs.SetInt("Counter1",1);	
 			House1.SetActive(true);
@@ -865,7 +872,7 @@ public class ArmyPickingScript4 : MonoBehaviour {
 		else if(other.gameObject.tag=="Majic1")
 		{
 			
-			audio.PlayOneShot(GlowPickSound,1f);			
+			if(time1==0) audio.PlayOneShot(GlowPickSound,1f);			
 			
 			House2.SetActive(true);
 			
@@ -884,7 +891,7 @@ public class ArmyPickingScript4 : MonoBehaviour {
 		
 		else if(other.gameObject.tag=="Majic2")
 		{
-			audio.PlayOneShot(GlowPickSound,1f);
+			if(time2==0) audio.PlayOneShot(GlowPickSound,1f);
 			
 			PlayerPrefs.SetString("StartButton","False");
 			PlayerPrefs.SetString("CompleteObjectives","False");

@@ -384,12 +384,12 @@ public class CanControlScript : MonoBehaviour
 		FR.steerAngle = steerAngle;
 		
 		// Each wheel mesh turns by rpm/60 revolutions per second times 360 degrees times the frame
-		// time. For example, 120 rpm for 0.02 s gives 14.4 degrees. The front meshes both follow
-		// FR, and the rear meshes swap RR and RL.
+		// time. For example, 120 rpm for 0.02 s gives 14.4 degrees. Each mesh follows its own
+		// wheel collider.
 		FR_Transform.Rotate ((((FR.rpm / 60) * 360) * Time.deltaTime), 0, 0);
-		FL_Transform.Rotate ((((FR.rpm / 60) * 360) * Time.deltaTime), 0, 0);
-		RL_Transform.Rotate ((((RR.rpm / 60) * 360) * Time.deltaTime), 0, 0);
-		RR_Transform.Rotate ((((RL.rpm / 60) * 360) * Time.deltaTime), 0, 0);
+		FL_Transform.Rotate ((((FL.rpm / 60) * 360) * Time.deltaTime), 0, 0);
+		RL_Transform.Rotate ((((RL.rpm / 60) * 360) * Time.deltaTime), 0, 0);
+		RR_Transform.Rotate ((((RR.rpm / 60) * 360) * Time.deltaTime), 0, 0);
 		
 
 		if (!GameOver && !LevelCompleted && !GamePaused && PlayerPrefs.GetString ("StartButton") == "True") {
@@ -681,7 +681,7 @@ public class CanControlScript : MonoBehaviour
 				GamePaused = false;
 				PauseBool = true;
 				Buttons.SetActive (true);
-				AudioListener.volume = 1.0f;
+				AudioListener.volume = PlayerPrefs.GetString ("Sound") == "FALSE" ? 0.0f : 1.0f;
 				alarm.audio.mute = false;
 				FireScript.paused = false;
 
