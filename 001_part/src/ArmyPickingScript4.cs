@@ -439,8 +439,8 @@ public class ArmyPickingScript4 : MonoBehaviour {
 		
 		
 		// Runs once when the mine goes off: it spawns a mine effect and a destruction prefab,
-		// subtracts 100 from "PlayerHealth" and vibrates, then clears ExplosionBool3 so the hit
-		// counts once.
+		// subtracts 100 from "PlayerHealth" and vibrates, then DisableExplosionBool3 clears the flag
+		// in the same frame so the hit counts once.
 		if(ExplosionBool3)
 		{
 			ExplosionClone = (GameObject)Instantiate(Mine2,HitPoint3.transform.position,Quaternion.identity);
@@ -450,8 +450,7 @@ public class ArmyPickingScript4 : MonoBehaviour {
 			ArmyJeepGameObject.SetActive(false);
 			PlayerPrefs.SetInt("PlayerHealth",(PlayerPrefs.GetInt("PlayerHealth") - 100));
 			Handheld.Vibrate();
-			Invoke("DisableExplosionBool3",0.5f);			
-			ExplosionBool3 = false;
+			DisableExplosionBool3();			
 		}
 		
 		
@@ -502,8 +501,7 @@ public class ArmyPickingScript4 : MonoBehaviour {
 			ArmyJeepGameObject.SetActive(false);
 			PlayerPrefs.SetInt("PlayerHealth",(PlayerPrefs.GetInt("PlayerHealth") - 100));
 			Handheld.Vibrate();
-			Invoke("DisableExplosionBool4",0.5f);			
-			ExplosionBool4 = false;
+			DisableExplosionBool4();			
 		}
 		
 		
@@ -555,8 +553,7 @@ public class ArmyPickingScript4 : MonoBehaviour {
 			ArmyJeepGameObject.SetActive(false);
 			PlayerPrefs.SetInt("PlayerHealth",(PlayerPrefs.GetInt("PlayerHealth") - 100));
 			Handheld.Vibrate();
-			Invoke("DisableExplosionBool5",0.5f);			
-			ExplosionBool5 = false;
+			DisableExplosionBool5();			
 		}
 		
 		
@@ -607,8 +604,7 @@ public class ArmyPickingScript4 : MonoBehaviour {
 			ArmyJeepGameObject.SetActive(false);
 			PlayerPrefs.SetInt("PlayerHealth",(PlayerPrefs.GetInt("PlayerHealth") - 100));
 			Handheld.Vibrate();
-			Invoke("DisableExplosionBool6",0.5f);			
-			ExplosionBool6 = false;
+			DisableExplosionBool6();			
 		}
 		
 		
