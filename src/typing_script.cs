@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Picks a mission briefing from the loaded scene index and types it out one letter at a time.
@@ -27,67 +26,37 @@ public class typing_script : MonoBehaviour
         PlayerPrefs.SetString("NullBoolean", "False");
         // Briefings exist only for scene indexes 2 to 7.
         if (Application.loadedLevel == 2) {
-            mytext = 
-                RuntimeServices.op_Addition(
-                RuntimeServices.op_Addition(
-                RuntimeServices.op_Addition(
-                RuntimeServices.op_Addition(
-                RuntimeServices.op_Addition(
-                RuntimeServices.op_Addition(
-                RuntimeServices.op_Addition(
-                RuntimeServices.op_Addition("Take the \"Captain\" from his room to office as ", 
-                    "\n"), "he is going to attend an important meeting "), 
-                "\n"), "about the security issues"), 
-                "\n"), "Remember, there are mines on the way, drive very  "), 
-                "\n"), "carefully Good Luck.");
+            mytext = "Take the \"Captain\" from his room to office as \n" +
+                "he is going to attend an important meeting \n" +
+                "about the security issues\n" +
+                "Remember, there are mines on the way, drive very  \n" +
+                "carefully Good Luck.";
         }
         else if (Application.loadedLevel == 3) {
-            mytext = 
-                RuntimeServices.op_Addition(
-                RuntimeServices.op_Addition(
-                RuntimeServices.op_Addition(
-                RuntimeServices.op_Addition(
-                RuntimeServices.op_Addition(
-                RuntimeServices.op_Addition("Take a \"Brigadier\" from his office to the helicopter as", 
-                    "\n"), "he is going to investigate a bomb blast"), 
-                "\n"), "Remember, there are mines on the way, drive very "), 
-                "\n"), " carefully Good Luck.");
+            mytext = "Take a \"Brigadier\" from his office to the helicopter as\n" +
+                "he is going to investigate a bomb blast\n" +
+                "Remember, there are mines on the way, drive very \n" +
+                " carefully Good Luck.";
         }
         else if (Application.loadedLevel == 4) {
-            mytext = 
-                RuntimeServices.op_Addition(
-                RuntimeServices.op_Addition(
-                RuntimeServices.op_Addition(
-                RuntimeServices.op_Addition(
-                RuntimeServices.op_Addition(
-                RuntimeServices.op_Addition("Take  \"Captain, Brigadier and Lieutenant\" to ", 
-                    "\n"), "different parts of the Army Camp because the base"), 
-                "\n"), "is under attack Follow a specfic path as there are  "), 
-                "\n"), "mines on the way Good Luck.");
+            mytext = "Take  \"Captain, Brigadier and Lieutenant\" to \n" +
+                "different parts of the Army Camp because the base\n" +
+                "is under attack Follow a specfic path as there are  \n" +
+                "mines on the way Good Luck.";
         }
         else if (Application.loadedLevel == 5) {
-            mytext = 
-                RuntimeServices.op_Addition(
-                RuntimeServices.op_Addition("Take \"Lieutenants\" to the helicopter of the Army Camp ", 
-                    "\n"), "Follow a specific path as there are mines on the way.");
+            mytext = "Take \"Lieutenants\" to the helicopter of the Army Camp \n" +
+                "Follow a specific path as there are mines on the way.";
         }
         else if (Application.loadedLevel == 6) {
-            mytext = 
-                RuntimeServices.op_Addition(
-                RuntimeServices.op_Addition(
-                RuntimeServices.op_Addition(
-                RuntimeServices.op_Addition("Take the \"Soldiers\" to different parts of", 
-                    "\n"), "the Army base Camp within 2 Minutes "), 
-                "\n"), "as they are needed there.");
+            mytext = "Take the \"Soldiers\" to different parts of\n" +
+                "the Army base Camp within 2 Minutes \n" +
+                "as they are needed there.";
         }
         else if (Application.loadedLevel == 7) {
-            mytext = 
-                RuntimeServices.op_Addition(
-                RuntimeServices.op_Addition(
-                RuntimeServices.op_Addition(
-                RuntimeServices.op_Addition("Take \"Captains\" to different helicopters ", 
-                    "\n"), "for their Security within 4 Minutes as"), 
-                "\n"), "they are needed there.");
+            mytext = "Take \"Captains\" to different helicopters \n" +
+                "for their Security within 4 Minutes as\n" +
+                "they are needed there.";
         }
         // Typing runs as a coroutine, so Start returns right away.
         StartCoroutine(TypeText());

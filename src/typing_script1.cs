@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Crime-report version, with briefings for scene indexes 2 to 6.
@@ -22,34 +21,24 @@ public class typing_script1 : MonoBehaviour
     public virtual void Start()
     {
         if (Application.loadedLevel == 2) {
-            mytext = 
-                RuntimeServices.op_Addition(
-                RuntimeServices.op_Addition("Gunshots have been heard in the downtown area,  ", 
-                    "\n"), "Go and check it out to report it");
+            mytext = "Gunshots have been heard in the downtown area,  \n" +
+                "Go and check it out to report it";
         }
         else if (Application.loadedLevel == 3) {
-            mytext = 
-                RuntimeServices.op_Addition(
-                RuntimeServices.op_Addition("A fire has engulfed the real estate business hut ", 
-                    "\n"), "hurry to the scene to report it");
+            mytext = "A fire has engulfed the real estate business hut \n" +
+                "hurry to the scene to report it";
         }
         else if (Application.loadedLevel == 4) {
-            mytext = 
-                RuntimeServices.op_Addition(
-                RuntimeServices.op_Addition("The police radio reports an accident on the beach side", 
-                    "\n"), "Get to the location and record it");
+            mytext = "The police radio reports an accident on the beach side\n" +
+                "Get to the location and record it";
         }
         else if (Application.loadedLevel == 5) {
-            mytext = 
-                RuntimeServices.op_Addition(
-                RuntimeServices.op_Addition("Police chatter over the radio indicates a bank ", 
-                    "\n"), "robbery. Get to the spot to record the crime scene");
+            mytext = "Police chatter over the radio indicates a bank \n" +
+                "robbery. Get to the spot to record the crime scene";
         }
         else if (Application.loadedLevel == 6) {
-            mytext = 
-                RuntimeServices.op_Addition(
-                RuntimeServices.op_Addition("A criminal has fled from the SWAT task force", 
-                    "\n"), "Rush and try to record the crime scene");
+            mytext = "A criminal has fled from the SWAT task force\n" +
+                "Rush and try to record the crime scene";
         }
         // This is the same coroutine pattern as typing_script. No PlayerPrefs value is written
         // here first.
