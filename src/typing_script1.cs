@@ -50,12 +50,8 @@ public class typing_script1 : MonoBehaviour
     /// </summary>
     public virtual IEnumerator TypeText()
     {
-        int j = 0;
-        char[] chars = mytext.ToCharArray();
-        int len = chars.Length;
-        while (j < len)
+        foreach (char letter in mytext.ToCharArray())
         {
-            char letter = chars[j];
             guiText.text += letter;
             // With no clip assigned there is no wait, so everything appears in the same frame.
             if (sound)
@@ -64,7 +60,6 @@ public class typing_script1 : MonoBehaviour
                 if (PlayerPrefs.GetString("Sound") != "FALSE") audio.PlayOneShot(sound);
                 yield return new WaitForSeconds(letterpause);
             }
-            j++;
         }
     }
 }
